@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.Localization;
 using AK.Wwise;
 using ElleLia.Core.Save.Data;
-using ElleLia.VF.Save.Data;
 
 namespace ElleLia.VF.Abilities.Data
 {

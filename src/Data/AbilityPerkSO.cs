@@ -1,7 +1,6 @@
 using ElleLia.Core.Architecture.Data;
 using UnityEngine;
 using UnityEngine.Localization;
-using UnityEngine.Localization.Settings;
 
 namespace ElleLia.VF.Abilities.Data
 {

@@ -1,7 +1,6 @@
 using ElleLia.Core.Architecture.Data;
 using ElleLia.Core.Effects.Data;
 using ElleLia.Core.Save.Data;
-using ElleLia.VF.Save.Data;
 using UnityEngine;
 using UnityEngine.Localization;
 

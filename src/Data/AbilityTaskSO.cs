@@ -1,6 +1,5 @@
 using ElleLia.Core.Architecture.Data;
 using ElleLia.Core.Effects.Data;
-using ElleLia.Core.Extensions;
 using ElleLia.VF.Save.Logic;
 using UnityEngine;
 

@@ -1,6 +1,5 @@
 using ElleLia.Core.Architecture.Data;
 using ElleLia.Core.Effects.Logic;
-using ElleLia.Core.Quests.Data;
 using ElleLia.VF.Abilities.Data;
 using UnityEngine;
 using Zenject;

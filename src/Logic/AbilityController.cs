@@ -132,7 +132,7 @@ namespace ElleLia.VF.Abilities.Logic {
         public float GetFixedExperience() {
             var fixedExperience = _experience;
             if (_level > 0) {
-                fixedExperience -= (_abilitiesConfig.GetExperienceForLevel(_level) - _abilitiesConfig.GetExperienceForLevel(0));
+                fixedExperience -= _abilitiesConfig.GetExperienceForLevel(_level - 1);
             }
 
             return Mathf.Floor(fixedExperience);
@@ -186,7 +186,7 @@ namespace ElleLia.VF.Abilities.Logic {
             float currentExperience = p_register.GetValue<float>(1u);
             bool newlyDiscoveredPerks = p_register.GetValue<bool>(2u);
 
-            for (int i = 0; i < level; i++) {
+            for (int i = _level; i < level; i++) {
                 AddLevel();
             }
 

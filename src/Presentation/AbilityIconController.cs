@@ -1,4 +1,3 @@
-using ElleLia.Services;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,0 +1,9 @@
+namespace ElleLia.Core.Architecture.Data
+{
+    public interface ISceneContainer
+    {
+        IProjectContainer Project { get; }
+
+        T GetElement<T>(bool p_required = true) where T : class;
+    }
+}

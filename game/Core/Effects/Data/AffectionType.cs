@@ -1,0 +1,7 @@
+namespace ElleLia.Core.Effects.Data
+{
+    public enum AffectionType
+    {
+        Single
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace ElleLia.Core.Effects.Data
+{
+    public class EffectsDatabaseSO : ScriptableObject
+    {
+    }
+}

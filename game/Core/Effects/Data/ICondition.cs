@@ -1,0 +1,6 @@
+namespace ElleLia.Core.Effects.Data
+{
+    public interface ICondition
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace ElleLia.Core.Statistics.Data
+{
+    [Serializable]
+    public class StatisticModifier
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using ElleLia.Core.Architecture.Data;
+using ElleLia.Core.UI.Data;
+using UnityEngine;
+
+namespace ElleLia.Core.UI.Logic
+{
+    public struct PanelControllerBaseData
+    {
+        public ISceneContainer SceneContainer;
+        public PanelReferences PanelReferences;
+        public RectTransform Selection;
+    }
+}

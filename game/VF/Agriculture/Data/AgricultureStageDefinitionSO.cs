@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace ElleLia.VF.Agriculture.Data
+{
+    public class AgricultureStageDefinitionSO : ScriptableObject
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace ElleLia.VF.Breeding.Data
+{
+    public enum AnimalRemoveFlag
+    {
+        Slaught,
+        Died
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace ElleLia.VF.Breeding.Data
+{
+    public class AnimalSchemeSO : ScriptableObject
+    {
+    }
+}

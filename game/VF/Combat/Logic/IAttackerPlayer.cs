@@ -1,0 +1,9 @@
+using System;
+
+namespace ElleLia.VF.Combat.Logic
+{
+    public interface IAttackerPlayer
+    {
+        public event Action<TargetLimbTrigger, float> OnTargetHit;
+    }
+}

@@ -1,0 +1,7 @@
+namespace ElleLia.VF.Combat.Logic
+{
+    public class TargetObjectManager
+    {
+        public bool IsDead { get; set; }
+    }
+}

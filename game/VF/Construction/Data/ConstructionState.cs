@@ -1,0 +1,8 @@
+namespace ElleLia.VF.Construction.Data
+{
+    public enum ConstructionState
+    {
+        Active,
+        Built
+    }
+}

@@ -1,0 +1,7 @@
+namespace ElleLia.VF.Construction.Logic
+{
+    public class ConstructionImplementer : IConstructionImplementer
+    {
+        public IConstruction Construction { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace ElleLia.VF.Crafting.Data
+{
+    public class CraftingBlueprintSO : ScriptableObject
+    {
+    }
+}

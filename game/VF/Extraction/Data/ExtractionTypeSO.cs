@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace ElleLia.VF.Extraction.Data
+{
+    public class ExtractionTypeSO : ScriptableObject
+    {
+    }
+}

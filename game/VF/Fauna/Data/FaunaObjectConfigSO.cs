@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace ElleLia.VF.Fauna.Data
+{
+    public class FaunaObjectConfigSO : ScriptableObject
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace ElleLia.VF.Gods.Data
+{
+    public class RituralConfigSO : ScriptableObject
+    {
+    }
+}

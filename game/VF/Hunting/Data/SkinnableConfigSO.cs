@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace ElleLia.VF.Hunting.Data
+{
+    public class SkinnableConfigSO : ScriptableObject
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace ElleLia.VF.Interaction.Data
+{
+    public class InteractionDefinitionSO : ScriptableObject
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+using UnityEngine;
+
+namespace ElleLia.VF.Interaction.Logic
+{
+    public interface IInteractionPlayerManager
+    {
+        event Action<IInteractableObjectManager, RaycastHit> OnStartInteraction;
+        event Action<IInteractableObjectManager, RaycastHit> OnFinishInteraction;
+    }
+}

@@ -1,0 +1,7 @@
+namespace ElleLia.VF.Items.Inventory.Logic
+{
+    public interface ILootableObjectManager
+    {
+        InventoryController Inventory { get; }
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace ElleLia.VF.LargeResources.Data
+{
+    public class LargeResourceTypeSO : ScriptableObject
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace ElleLia.VF.LargeResources.Logic
+{
+    public class LargeResourceInteractableManager : ILargeResourceInteractableManager
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace ElleLia.VF.Production.Data
+{
+    [Serializable]
+    public class SawyerStationReferenceAmount
+    {
+    }
+}

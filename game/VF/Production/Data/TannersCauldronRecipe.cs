@@ -1,0 +1,6 @@
+namespace ElleLia.VF.Production.Data
+{
+    public class TannersCauldronRecipe
+    {
+    }
+}

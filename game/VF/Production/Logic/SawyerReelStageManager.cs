@@ -1,0 +1,8 @@
+using ElleLia.VF.Settlement.Logic;
+
+namespace ElleLia.VF.Production.Logic
+{
+    public class SawyerReelStageManager : WorkStationStageManager
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace ElleLia.VF.Settlement.Data
+{
+    [Serializable]
+    public class WorkStationSchemeReplacement
+    {
+    }
+}

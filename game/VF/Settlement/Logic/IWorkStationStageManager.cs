@@ -1,0 +1,11 @@
+using System;
+
+namespace ElleLia.VF.Settlement.Logic
+{
+    public interface IWorkStationStageManager
+    {
+        bool IsProcessing { get; }
+
+        event Action<IWorkStationStageManager> OnExited;
+    }
+}

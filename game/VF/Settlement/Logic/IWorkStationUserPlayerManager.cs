@@ -1,0 +1,9 @@
+using System;
+
+namespace ElleLia.VF.Settlement.Logic
+{
+    public interface IWorkStationUserPlayerManager
+    {
+        event Action<IWorkStationStageManager> OnStageChanged;
+    }
+}

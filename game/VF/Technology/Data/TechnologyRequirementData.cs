@@ -1,0 +1,9 @@
+using System;
+
+namespace ElleLia.VF.Technology.Data
+{
+    [Serializable]
+    public abstract class TechnologyRequirementData
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace ElleLia.VF.Technology.Logic
+{
+    public class TechnologiesContainer
+    {
+    }
+}
