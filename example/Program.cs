@@ -103,7 +103,8 @@ namespace ElleLia.Example
             Console.WriteLine(p_step);
             foreach (RectTransform t_row in p_scene.SkillsLayout.PanelElements[2].RuntimeElements)
             {
-                Console.WriteLine($"  Row {Text(t_row, "Name")}: {Text(t_row, "Experience")}, selected {t_row.GetComponent<AbilityItemButton>().SelectedBackground.alpha}");
+                Console.WriteLine($"  Row {Text(t_row, "Name")}: {Text(t_row, "Experience")}, selected {t_row.GetComponent<AbilityItemButton>().SelectedBackground.alpha}" +
+                                  (Child(t_row, "New_Perk_Mark").gameObject.activeSelf ? ", new perk mark" : ""));
             }
 
             ElleLia.Core.UI.Data.UiElement t_details = p_scene.SkillsLayout.PanelElements[4];
@@ -114,13 +115,15 @@ namespace ElleLia.Example
             }
         }
 
-        private static string Text(Transform p_element, string p_name)
+        private static string Text(Transform p_element, string p_name) => Child(p_element, p_name).GetComponent<TextMeshProUGUI>().text;
+
+        private static Transform Child(Transform p_element, string p_name)
         {
             for (int i = 0; i < p_element.childCount; i++)
             {
                 if (p_element.GetChild(i).gameObject.name == p_name)
                 {
-                    return p_element.GetChild(i).GetComponent<TextMeshProUGUI>().text;
+                    return p_element.GetChild(i);
                 }
             }
 

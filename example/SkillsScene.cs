@@ -39,7 +39,9 @@ namespace ElleLia.Example
         public PanelReferences LevelUpLayout { get; }
         public PanelReferences SkillsLayout { get; }
 
-        public SkillsScene(ProjectContainer p_project, AbilitiesSceneConfigSO p_config)
+        /// <param name="p_beforeStart">Runs with the skills manager registered but its skills not yet created, where the
+        /// game's other systems (achievements) are set up.</param>
+        public SkillsScene(ProjectContainer p_project, AbilitiesSceneConfigSO p_config, System.Action<SkillsScene> p_beforeStart = null)
         {
             Scene = new SceneContainer { Project = p_project };
             ((ObjectContainer)p_project.Player).Scene = Scene;
@@ -77,6 +79,7 @@ namespace ElleLia.Example
                 ("_sfxCollection", new AbilitiesUISFXCollection { SelectButtonSFX = new AK.Wwise.Event("Play_Select") })),
                 SkillsLayout);
 
+            p_beforeStart?.Invoke(this);
             Abilities.InitializeElement();
         }
 

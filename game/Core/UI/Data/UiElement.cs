@@ -11,6 +11,7 @@ namespace ElleLia.Core.UI.Data
         [SerializeField]
         private RectTransform _template;
 
+        // Created on first use: a clone of the unused template then gets a list of its own.
         private List<RectTransform> _runtimeElements;
 
         public IReadOnlyList<RectTransform> RuntimeElements => _runtimeElements ??= new List<RectTransform>();
