@@ -266,17 +266,41 @@ namespace ElleLia.Tests
         }
 
         [Fact]
+        public void LootableTaskCountsABuildingAddedBeforeTheSkillsAndBuiltAfterThemOnce()
+        {
+            ConstructionBlueprintSO t_barn = Assets.Create<ConstructionBlueprintSO>();
+            ItemSchemeSO t_grain = Item(1, 7);
+            BuildingChestable t_building = null;
+            var t_scene = new SkillsScene(SkillsScene.CreateProject(Assets.Skill("Building", 1, new AbilityTaskSO[]
+            {
+                Assets.Create<AbilityConstructionLootableTaskSO>(("_experience", 2f), ("_constructionBlueprint", t_barn), ("_itemScheme", t_grain))
+            })), Assets.Config(), p_scene => t_building = Add(p_scene, t_barn));
+            t_scene.Get<ConstructionSceneManager>().BuildConstruction(t_building.Construction);
+            var t_chest = new LootableObjectManager();
+            t_building.InstantiateChest(t_chest);
+
+            Assert.Equal(6 * 2f, Gain(t_scene.Abilities.Abilities[0], () => t_chest.Inventory.RemoveItems(new Item(t_grain), 6)));
+        }
+
+        [Fact]
         public void AStageLeftWhileProcessingStillCountsAndOneLeftIdleNoLonger()
         {
             AbilityController t_skill = Start(out SkillsScene t_scene, Assets.Create<AbilitySawhorseTaskSO>(("_experience", 2f)));
             var t_user = t_scene.GetOnPlayer<WorkStationUserPlayerManager>();
-            var t_busy = Enter(t_scene, new SawhorseStageManager { IsProcessing = true });
-            t_user.ChangeStage(null);
-            var t_idle = Enter(t_scene, new SawhorseStageManager());
-            t_user.ChangeStage(null);
+            var t_sawhorse = new SawhorseStageManager { IsProcessing = true };
+            for (int i = 0; i < 2; i++)
+            {
+                Enter(t_scene, t_sawhorse);
+                t_user.ChangeStage(null);
+            }
 
-            Assert.Equal(2f, Gain(t_skill, t_busy.Saw));
-            Assert.Equal(0, Gain(t_skill, t_idle.Saw));
+            Assert.Equal(2f, Gain(t_skill, t_sawhorse.Saw));
+            t_sawhorse.IsProcessing = false;
+            Enter(t_scene, t_sawhorse);
+            t_user.ChangeStage(null);
+            Assert.Equal(0, Gain(t_skill, t_sawhorse.Saw));
+            Enter(t_scene, t_sawhorse);
+            Assert.Equal(2f, Gain(t_skill, t_sawhorse.Saw));
         }
 
         [Fact]
@@ -381,6 +405,13 @@ namespace ElleLia.Tests
         /// </summary>
         private static BuildingChestable Build(SkillsScene p_scene, ConstructionBlueprintSO p_blueprint, params ConstructionStageElement[] p_elements)
         {
+            BuildingChestable t_building = Add(p_scene, p_blueprint, p_elements);
+            p_scene.Get<ConstructionSceneManager>().BuildConstruction(t_building.Construction);
+            return t_building;
+        }
+
+        private static BuildingChestable Add(SkillsScene p_scene, ConstructionBlueprintSO p_blueprint, params ConstructionStageElement[] p_elements)
+        {
             var t_container = new ObjectContainer();
             var t_building = new BuildingChestable
             {
@@ -392,7 +423,6 @@ namespace ElleLia.Tests
             };
             t_container.AddElement(t_building);
             p_scene.Get<ConstructionSceneManager>().AddConstruction(t_building.Construction);
-            p_scene.Get<ConstructionSceneManager>().BuildConstruction(t_building.Construction);
             return t_building;
         }
     }

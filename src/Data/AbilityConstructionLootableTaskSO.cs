@@ -68,7 +68,8 @@ namespace ElleLia.VF.Abilities.Data
                 return;
             }
 
-            if (!(implementer is IBuildingChestable buildingBase))
+            // A building replayed at start and built later is tracked once, not twice.
+            if (!(implementer is IBuildingChestable buildingBase) || _cacheBuildings.Contains(buildingBase))
             {
                 return;
             }

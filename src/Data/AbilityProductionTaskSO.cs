@@ -77,7 +77,8 @@ namespace ElleLia.VF.Abilities.Data
             // A stage left mid-process keeps its subscription so the result is still counted.
             if (_activeStage.IsProcessing)
             {
-                _activeStages.Add(_activeStage);
+                if (!_activeStages.Contains(_activeStage))
+                    _activeStages.Add(_activeStage);
                 return;
             }
             
