@@ -3,6 +3,7 @@ using System.Reflection;
 using ElleLia.Core.Architecture.Data;
 using ElleLia.Core.Save.Data;
 using ElleLia.VF.Abilities.Data;
+using ElleLia.VF.Items.Data;
 using UnityEngine;
 using UnityEngine.Localization;
 
@@ -79,6 +80,13 @@ namespace ElleLia.Example
             t_skill.name = p_name;
             t_skill.ElementID = new UintID(p_id);
             return t_skill;
+        }
+
+        public static ItemSchemeSO Item(float p_value, uint p_id = 1)
+        {
+            ItemSchemeSO t_item = Create<ItemSchemeSO>(("_value", p_value));
+            t_item.ElementID = new UintID(p_id);
+            return t_item;
         }
 
         public static AbilityPerkSO Perk<T>(string p_description, params (string Field, object Value)[] p_fields) where T : AbilityPerkSO

@@ -24,7 +24,7 @@ namespace ElleLia.Example
         public static void Main()
         {
             AbilitiesSceneConfigSO t_config = Assets.Config();
-            ItemSchemeSO t_plank = Item(1, 4f), t_axe = Item(2, 80f), t_fur = Item(3, 5f), t_meat = Item(4, 7f);
+            ItemSchemeSO t_plank = Assets.Item(4f, 1), t_axe = Assets.Item(80f, 2), t_fur = Assets.Item(5f, 3), t_meat = Assets.Item(7f, 4);
 
             AbilitySchemeSO t_carpentry = Assets.Skill("Carpentry", 1,
                 new AbilityTaskSO[] { Assets.Create<AbilityWorkbenchTaskSO>(("_workbenchType", WorkbenchType.Carpentry), ("_experience", 2.5f)) },
@@ -77,13 +77,6 @@ namespace ElleLia.Example
             t_scene.Save();
             SkillsScene t_loaded = t_scene.LoadIntoNewScene(t_config);
             Print("Saved, then loaded into a new scene", t_loaded);
-        }
-
-        private static ItemSchemeSO Item(uint p_id, float p_value)
-        {
-            ItemSchemeSO t_item = Assets.Create<ItemSchemeSO>(("_value", p_value));
-            t_item.ElementID = new ElleLia.Core.Architecture.Data.UintID(p_id);
-            return t_item;
         }
 
         private static ElleLia.Core.UI.Data.UiElement Popup(SkillsScene p_scene) => p_scene.LevelUpLayout.PanelElements[1];

@@ -51,7 +51,7 @@ namespace ElleLia.Tests
         {
             AbilityController t_skill = Start(out SkillsScene t_scene, Assets.Create<AbilityAnvilTaskSO>(("_experience", 1.5f)),
                 Assets.Create<AbilityCharcoalKilnTaskSO>(("_experience", 4f)), Assets.Create<AbilityRuneCraftingTaskSO>(("_experience", 2f)));
-            var t_output = new ItemStackReference { ItemReference = new ItemReference { ItemScheme = Item(8) } };
+            var t_output = new ItemStackReference { ItemReference = new ItemReference { ItemScheme = Assets.Item(8) } };
 
             Assert.Equal(8 * 1.5f, Gain(t_skill, Enter(t_scene, new AnvilStageManager { CacheScheme = Assets.Create<AnvilItemSchemeSO>(("Output", t_output)) }).Exit));
             Assert.Equal(3 * 4f, Gain(t_skill, Enter(t_scene, new CharcoalKilnStageManager { FinishedSlotsCount = 3 }).Exit));
@@ -81,7 +81,7 @@ namespace ElleLia.Tests
             var t_slot = new HerbalProcessingSlot();
             Enter(t_scene, new HerbalStageManager { ProcessingSlots = new[] { t_slot } });
 
-            t_slot.Take(Assets.Create<PotionProductionSchemeSO>(("ItemScheme", Item(5))));
+            t_slot.Take(Assets.Create<PotionProductionSchemeSO>(("ItemScheme", Assets.Item(5))));
 
             Assert.Equal(5 * 2f, t_skill.Experience);
         }
@@ -91,7 +91,7 @@ namespace ElleLia.Tests
         {
             AbilityController t_skill = Start(out SkillsScene t_scene, Assets.Create<AbilityCookingTaskSO>(("_experience", 3f)));
 
-            Enter(t_scene, new CookingProcessStageManager()).Craft(Assets.Create<CookingRecipeSO>(("Product", Item(4))));
+            Enter(t_scene, new CookingProcessStageManager()).Craft(Assets.Create<CookingRecipeSO>(("Product", Assets.Item(4))));
 
             Assert.Equal(4 * 3f, t_skill.Experience);
         }
@@ -131,7 +131,7 @@ namespace ElleLia.Tests
             var t_assembly = new ToolAssemblyStageManager { Config = Assets.Create<ToolAssemblyStageConfigSO>(("AssemblyType", ToolAssemblyType.Tools)) };
 
             Assert.Equal(5f, Gain(t_skill, () => Enter(t_scene, new TanningRackStageManager()).Craft(t_leather)));
-            Assert.Equal(6 * 2f, Gain(t_skill, () => Enter(t_scene, t_assembly).Craft(Assets.Create<ToolAssemblySchemeSO>(("ItemScheme", Item(6))))));
+            Assert.Equal(6 * 2f, Gain(t_skill, () => Enter(t_scene, t_assembly).Craft(Assets.Create<ToolAssemblySchemeSO>(("ItemScheme", Assets.Item(6))))));
         }
 
         [Fact]
@@ -236,7 +236,7 @@ namespace ElleLia.Tests
 
             t_scene.Get<TradeSceneManager>().MakeTransaction(new TradeTransaction
             {
-                BuyItems = new[] { new ItemStack(new Item(Item(50))) }, SellItems = new[] { new ItemStack(new Item(Item(5))), new ItemStack(new Item(Item(7))) }
+                BuyItems = new[] { new ItemStack(new Item(Assets.Item(50))) }, SellItems = new[] { new ItemStack(new Item(Assets.Item(5))), new ItemStack(new Item(Assets.Item(7))) }
             });
 
             Assert.Equal((5 + 7) * 3f, t_skill.Experience);
@@ -246,7 +246,7 @@ namespace ElleLia.Tests
         public void ConstructionTasksWatchBuildingsFromBeforeTheSkillsAndChestsSpawnedAfterTheBuild()
         {
             ConstructionBlueprintSO t_barn = Assets.Create<ConstructionBlueprintSO>();
-            ItemSchemeSO t_grain = Item(1, 7);
+            ItemSchemeSO t_grain = Assets.Item(1, 7);
             var t_old = (Element: new ConstructionStageElement(), Chest: new LootableObjectManager());
             var t_scene = new SkillsScene(SkillsScene.CreateProject(Assets.Skill("Building", 1, new AbilityTaskSO[]
             {
@@ -269,7 +269,7 @@ namespace ElleLia.Tests
         public void LootableTaskCountsABuildingAddedBeforeTheSkillsAndBuiltAfterThemOnce()
         {
             ConstructionBlueprintSO t_barn = Assets.Create<ConstructionBlueprintSO>();
-            ItemSchemeSO t_grain = Item(1, 7);
+            ItemSchemeSO t_grain = Assets.Item(1, 7);
             BuildingChestable t_building = null;
             var t_scene = new SkillsScene(SkillsScene.CreateProject(Assets.Skill("Building", 1, new AbilityTaskSO[]
             {
@@ -311,7 +311,7 @@ namespace ElleLia.Tests
             ExtractionTypeSO t_ore = Assets.Create<ExtractionTypeSO>();
             FaunaObjectConfigSO t_deer = Assets.Create<FaunaObjectConfigSO>();
             ConstructionBlueprintSO t_barn = Assets.Create<ConstructionBlueprintSO>();
-            ItemSchemeSO t_grain = Item(1, 7);
+            ItemSchemeSO t_grain = Assets.Item(1, 7);
             AbilityController t_skill = Start(out SkillsScene t_scene, Assets.Create<AbilityCraftingTaskSO>(("_experience", 1f), ("_blueprint", t_rope)),
                 Assets.Create<AbilityAgricultureFieldTaskSO>(("_experience", 1f), ("_stageDefinition", t_ripe)),
                 Assets.Create<AbilityExtractionTaskSO>(("_experience", 1f), ("_extractionType", t_ore)),
@@ -335,9 +335,9 @@ namespace ElleLia.Tests
             t_scene.GetOnPlayer<AttackerPlayer>().HitTarget(Limb(t_deer, false), 30f);
             Enter(t_scene, Workbench(WorkbenchType.Tailoring)).Craft(Scheme(4));
             Enter(t_scene, new ToolAssemblyStageManager { Config = Assets.Create<ToolAssemblyStageConfigSO>(("AssemblyType", ToolAssemblyType.Weapons)) })
-                .Craft(Assets.Create<ToolAssemblySchemeSO>(("ItemScheme", Item(6))));
+                .Craft(Assets.Create<ToolAssemblySchemeSO>(("ItemScheme", Assets.Item(6))));
             Enter(t_scene, new TanningRackStageManager()).Craft(Scheme(1));
-            t_chests[0].Inventory.RemoveItems(new Item(Item(1, 8)), 6);
+            t_chests[0].Inventory.RemoveItems(new Item(Assets.Item(1, 8)), 6);
             t_chests[1].Inventory.RemoveItems(new Item(t_grain), 6);
 
             Assert.Equal(0, t_skill.Experience);
@@ -365,14 +365,7 @@ namespace ElleLia.Tests
             return p_stage;
         }
 
-        private static ItemSchemeSO Item(float p_value, uint p_id = 1)
-        {
-            ItemSchemeSO t_item = Assets.Create<ItemSchemeSO>(("_value", p_value));
-            t_item.ElementID = new UintID(p_id);
-            return t_item;
-        }
-
-        private static WorkStationItemSchemeSO Scheme(float p_value) => Assets.Create<WorkStationItemSchemeSO>(("ItemScheme", Item(p_value)));
+        private static WorkStationItemSchemeSO Scheme(float p_value) => Assets.Create<WorkStationItemSchemeSO>(("ItemScheme", Assets.Item(p_value)));
 
         private static WorkbenchStageManager Workbench(WorkbenchType p_type) =>
             new WorkbenchStageManager { Config = Assets.Create<WorkbenchStageConfigSO>(("Type", p_type)) };
