@@ -27,7 +27,7 @@ using Zenject;
 namespace ElleLia.Example
 {
     /// <summary>
-    /// The engine's part of a scene with skills, in the order the code relies on: containers and game managers,
+    /// The engine's part of a scene with skills, in the order the code relies on: containers, the scene's own player and game managers,
     /// the installer, the panels (the level-up popup active before the skills load), then the scene's start.
     /// </summary>
     public sealed class SkillsScene
@@ -40,11 +40,22 @@ namespace ElleLia.Example
         public PanelReferences SkillsLayout { get; }
 
         /// <param name="p_beforeStart">Runs with the skills manager registered but its skills not yet created, where the
-        /// game's other systems (achievements) are set up.</param>
+        /// game's other systems (achievements, the player's statistics) are set up.</param>
         public SkillsScene(ProjectContainer p_project, AbilitiesSceneConfigSO p_config, System.Action<SkillsScene> p_beforeStart = null)
         {
             Scene = new SceneContainer { Project = p_project };
-            ((ObjectContainer)p_project.Player).Scene = Scene;
+            var t_player = new ObjectContainer { IsPlayer = true, GameObject = new GameObject("Player"), Scene = Scene };
+            foreach (object t_manager in new object[]
+                     {
+                         new InteractionPlayerManager(), new WorkStationUserPlayerManager(), new AttackerPlayer(),
+                         new CraftingObjectManager(), new StatisticsObjectManager()
+                     })
+            {
+                t_player.AddElement(t_manager);
+            }
+
+            p_project.Player = t_player;
+
             foreach (object t_manager in new object[]
                      {
                          new SaveSceneManager(Scene), new EffectsSceneManager(Scene), new CoroutinesSceneManager(Scene),
@@ -84,7 +95,7 @@ namespace ElleLia.Example
         }
 
         /// <summary>
-        /// The project: databases, the player with its managers, the save project manager, and the main camera.
+        /// The project: databases, the save project manager, and the main camera. Each scene creates its own player.
         /// </summary>
         public static ProjectContainer CreateProject(params AbilitySchemeSO[] p_skills)
         {
@@ -96,17 +107,6 @@ namespace ElleLia.Example
             var t_project = new ProjectContainer();
             t_project.Databases.AddElement(Assets.Create<AbilitiesDatabaseSO>(("Elements", p_skills)));
             t_project.AddElement(new SaveProjectManager());
-            var t_player = new ObjectContainer { IsPlayer = true, GameObject = new GameObject("Player") };
-            foreach (object t_manager in new object[]
-                     {
-                         new InteractionPlayerManager(), new WorkStationUserPlayerManager(), new AttackerPlayer(),
-                         new CraftingObjectManager(), new StatisticsObjectManager()
-                     })
-            {
-                t_player.AddElement(t_manager);
-            }
-
-            t_project.Player = t_player;
             return t_project;
         }
 
@@ -128,12 +128,12 @@ namespace ElleLia.Example
         public void Save() => Get<SaveSceneManager>().SaveScene();
 
         /// <summary>
-        /// Ends this scene and starts the next with the same project, then loads the saved game into it.
+        /// Ends this scene and starts the next with the same project and a new player, then loads the saved game into it.
         /// </summary>
-        public SkillsScene LoadIntoNewScene(AbilitiesSceneConfigSO p_config)
+        public SkillsScene LoadIntoNewScene(AbilitiesSceneConfigSO p_config, System.Action<SkillsScene> p_beforeStart = null)
         {
             Abilities.DisposeElement();
-            var t_next = new SkillsScene(Scene.Project as ProjectContainer, p_config);
+            var t_next = new SkillsScene(Scene.Project as ProjectContainer, p_config, p_beforeStart);
             t_next.Get<SaveSceneManager>().LoadScene();
             return t_next;
         }

@@ -100,17 +100,29 @@ namespace ElleLia.Tests
         }
 
         [Fact]
-        public void StatisticModifierIsHeldByThePlayersStatistic()
+        public void StatisticModifierIsHeldOnceByEachScenesPlayerStatistic()
         {
             var t_modifier = new StatisticModifier();
-            var t_statistic = new Statistic();
-            SkillsScene t_scene = Start(StatisticPerk(7, t_modifier));
-            t_scene.GetOnPlayer<StatisticsObjectManager>().AddStatistic(new UintID(7), t_statistic);
-            Assert.Empty(t_statistic.Modifiers);
+            // The statistic comes with the player object: a player that has it already keeps its own.
+            Action<SkillsScene> t_setUpPlayer = s =>
+            {
+                var t_statistics = s.GetOnPlayer<StatisticsObjectManager>();
+                if (t_statistics.GetStatistic(new UintID(7), true) == null)
+                {
+                    t_statistics.AddStatistic(new UintID(7), new Statistic());
+                }
+            };
+            Func<SkillsScene, Statistic> t_statistic = s => (Statistic)s.GetOnPlayer<StatisticsObjectManager>().GetStatistic(new UintID(7), true);
+            AbilitiesSceneConfigSO t_config = Assets.Config();
+            var t_scene = new SkillsScene(SkillsScene.CreateProject(Assets.Skill("Skill", 1, new AbilityTaskSO[0], (2, StatisticPerk(7, t_modifier)))),
+                t_config, t_setUpPlayer);
+            Assert.Empty(t_statistic(t_scene).Modifiers);
 
             t_scene.Abilities.Abilities[0].AddExperience(100);
+            Assert.Equal(new[] { t_modifier }, t_statistic(t_scene).Modifiers);
 
-            Assert.Equal(new[] { t_modifier }, t_statistic.Modifiers);
+            t_scene.Save();
+            Assert.Equal(new[] { t_modifier }, t_statistic(t_scene.LoadIntoNewScene(t_config, t_setUpPlayer)).Modifiers);
         }
 
         [Fact]
