@@ -32,6 +32,11 @@ namespace ElleLia.VF.Abilities.Logic {
         }
 
         public override void DetachEvents() {
+            _abilitiesSceneManager.OnAbilitiesLoaded -= InitializeAbilitiesControllerHandler;
+            if (_abilitiesSceneManager.Abilities == null) {
+                return;
+            }
+
             foreach (var abilityController in _abilitiesSceneManager.Abilities) {
                 abilityController.OnLevel -= AbilityLevelHandler;
             }

@@ -43,6 +43,11 @@ namespace ElleLia.VF.Abilities.Presentation
             _mainGroup.alpha = 0f;
 
             _abilitiesSceneManager.OnAbilitiesLoaded += SetupAbilities;
+            // Abilities loaded before a reactivation get their level handlers back.
+            if (_abilitiesSceneManager.Abilities != null)
+            {
+                SetupAbilities();
+            }
 
             // A new queue on each activation drops any pending announcements.
             _queue = new Queue<Tuple<AbilityController, int>>();
@@ -53,6 +58,15 @@ namespace ElleLia.VF.Abilities.Presentation
             base.DeactivationLogic();
             
             _abilitiesSceneManager.OnAbilitiesLoaded -= SetupAbilities;
+            if (_abilitiesSceneManager.Abilities == null)
+            {
+                return;
+            }
+
+            foreach (AbilityController t_ability in _abilitiesSceneManager.Abilities)
+            {
+                t_ability.OnLevel -= LevelUpHandler;
+            }
         }
 
         private void SetupAbilities()
@@ -95,8 +109,8 @@ namespace ElleLia.VF.Abilities.Presentation
 
             _levelUpEvent?.Post(SceneContainer.Project.Player.GameObject);
 
-            // Yielding the tween waits for the fade to finish before the visible period starts.
-            yield return _mainGroup.DOFade(1f, _config.FadeInValue);
+            // Waiting for the tween's completion lets the fade finish before the visible period starts.
+            yield return _mainGroup.DOFade(1f, _config.FadeInValue).WaitForCompletion();
 
             yield return new WaitForSeconds(_config.VisiblityTime);
 

@@ -1,10 +1,10 @@
-// Stand-in for DOTween's Tween: a timed animation that EngineLoop advances each frame.
+// Stand-in for DOTween's Tween: a timed animation that EngineLoop advances each frame. A coroutine that yields it
+// resumes on the next frame, as in the engine; WaitForCompletion holds it until the end.
 using System;
-using UnityEngine;
 
 namespace DG.Tweening
 {
-    public abstract class Tween : IYieldWait
+    public abstract class Tween
     {
         private readonly float _duration;
         private float _elapsed;
@@ -34,10 +34,5 @@ namespace DG.Tweening
         }
 
         internal abstract void Apply(float p_fraction);
-
-        bool IYieldWait.KeepWaiting(float p_yieldTime)
-        {
-            return !IsComplete;
-        }
     }
 }
