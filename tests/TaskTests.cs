@@ -266,6 +266,34 @@ namespace ElleLia.Tests
         }
 
         [Fact]
+        public void ConstructionTasksLetGoOfAFinishedSiteAndOfTheOldScenesBuildings()
+        {
+            ConstructionBlueprintSO t_barn = Assets.Create<ConstructionBlueprintSO>();
+            ItemSchemeSO t_grain = Assets.Item(1, 7);
+            ProjectContainer t_project = SkillsScene.CreateProject(Assets.Skill("Building", 1, new AbilityTaskSO[]
+            {
+                Assets.Create<AbilityConstructionResourcesTaskSO>(("_experience", 0.5f)), Assets.Create<AbilityConstructionLargeResourcesTaskSO>(("_experience", 3f)),
+                Assets.Create<AbilityConstructionLootableTaskSO>(("_experience", 2f), ("_constructionBlueprint", t_barn), ("_itemScheme", t_grain))
+            }));
+            var t_scene = new SkillsScene(t_project, Assets.Config());
+            var t_finished = new ConstructionStageElement();
+            ((Construction)Add(t_scene, t_barn, t_finished).Construction).SetState(ConstructionState.Built);
+            Assert.Equal(0, Gain(t_scene.Abilities.Abilities[0], () => t_finished.AddLargeResource(new LargeResourceInteractableManager())));
+
+            var t_old = new ConstructionStageElement();
+            BuildingChestable t_building = Build(t_scene, t_barn, t_old);
+            t_scene.Abilities.DisposeElement();
+            var t_chest = new LootableObjectManager();
+            Assert.Equal(0, Gain(new SkillsScene(t_project, Assets.Config()).Abilities.Abilities[0], () =>
+            {
+                t_old.AddResources(new Item(t_grain), 10);
+                t_old.AddLargeResource(new LargeResourceInteractableManager());
+                t_building.InstantiateChest(t_chest);
+                t_chest.Inventory.RemoveItems(new Item(t_grain), 6);
+            }));
+        }
+
+        [Fact]
         public void LootableTaskCountsABuildingAddedBeforeTheSkillsAndBuiltAfterThemOnce()
         {
             ConstructionBlueprintSO t_barn = Assets.Create<ConstructionBlueprintSO>();

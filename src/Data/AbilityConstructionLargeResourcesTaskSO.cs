@@ -33,6 +33,14 @@ namespace ElleLia.VF.Abilities.Data
         {
             base.Dispose();
             _constructionManager.OnConstructionAdded -= ConstructionAddedHandler;
+            foreach (var constructionKeyValuePair in _constructionManager.ConstructionsLookup)
+            {
+                foreach (var constructionManager in constructionKeyValuePair.Value)
+                {
+                    constructionManager.OnStateChanged -= ConstructionStateChangedHandler;
+                    UnsubscribeResources(constructionManager);
+                }
+            }
         }
 
         /// <summary>
@@ -53,8 +61,8 @@ namespace ElleLia.VF.Abilities.Data
                 }
             }
 
-            // The state handler only unsubscribes itself once the construction leaves the Active
-            // state.
+            // Once the construction leaves the Active state, the state handler unsubscribes itself
+            // and the resource handlers.
             p_constructionManager.OnStateChanged += ConstructionStateChangedHandler;
         }
 
@@ -66,6 +74,23 @@ namespace ElleLia.VF.Abilities.Data
             }
 
             p_constructionManager.OnStateChanged -= ConstructionStateChangedHandler;
+            UnsubscribeResources(p_constructionManager);
+        }
+
+        private void UnsubscribeResources(IConstruction p_constructionManager)
+        {
+            if (p_constructionManager.Site == null)
+            {
+                return;
+            }
+
+            foreach (var constructionStage in p_constructionManager.Site.Stages)
+            {
+                foreach (var constructionStageElement in constructionStage.Elements)
+                {
+                    constructionStageElement.OnLargeResourcesAdded -= ResourcesAddedHandler;
+                }
+            }
         }
 
         /// <summary>

@@ -39,8 +39,7 @@ namespace ElleLia.VF.Abilities.Data
         }
 
         /// <summary>
-        /// A building whose chest was never spawned, or was destroyed, is skipped by the null
-        /// checks.
+        /// A building whose chest was never spawned, or was destroyed, only stops waiting for it.
         /// </summary>
         internal override void Dispose()
         {
@@ -53,7 +52,13 @@ namespace ElleLia.VF.Abilities.Data
                 {
                     buildingBase.Chest.Inventory.OnRemoveItems -= ChestItemRemovedHandler;
                 }
+                else if (buildingBase != null)
+                {
+                    buildingBase.OnChestInstantiated -= ChestInstantiatedHandler;
+                }
             }
+
+            _cacheBuildings.Clear();
         }
 
         /// <summary>

@@ -36,6 +36,13 @@ namespace ElleLia.VF.Abilities.Data
             base.Dispose();
             _constructionManager.OnConstructionAdded -= ConstructionAddedHandler;
             _constructionManager.OnConstructionBuilt -= ConstructionAddedHandler;
+            foreach (var constructionKeyValuePair in _constructionManager.ConstructionsLookup)
+            {
+                foreach (var constructionManager in constructionKeyValuePair.Value)
+                {
+                    UnsubscribeResources(constructionManager);
+                }
+            }
         }
 
         private void ConstructionAddedHandler(IConstruction p_constructionManager)
@@ -50,6 +57,22 @@ namespace ElleLia.VF.Abilities.Data
                 foreach (var constructionStageElement in constructionStage.Elements)
                 {
                     constructionStageElement.OnResourcesAdded += ResourcesAddedHandler;
+                }
+            }
+        }
+
+        private void UnsubscribeResources(IConstruction p_constructionManager)
+        {
+            if (p_constructionManager.Site == null)
+            {
+                return;
+            }
+
+            foreach (var constructionStage in p_constructionManager.Site.Stages)
+            {
+                foreach (var constructionStageElement in constructionStage.Elements)
+                {
+                    constructionStageElement.OnResourcesAdded -= ResourcesAddedHandler;
                 }
             }
         }
