@@ -13,20 +13,20 @@ namespace ElleLia.VF.Abilities.Data
 
         protected override void SubscribeEvents(CookingProcessStageManager p_stageManager)
         {
-            p_stageManager.OnSchemeCrafted += ExitedHandler;
+            p_stageManager.OnSchemeCrafted += SchemeCraftedHandler;
         }
 
         protected override void UnsubscribeEvents(CookingProcessStageManager p_stageManager)
         {
-            p_stageManager.OnSchemeCrafted -= ExitedHandler;
+            p_stageManager.OnSchemeCrafted -= SchemeCraftedHandler;
         }
 
         /// <summary>
         /// The product scheme is cached before Complete so that GetExperience reflects this recipe.
         /// </summary>
-        private void ExitedHandler(CookingRecipeSO p_recipe)
+        private void SchemeCraftedHandler(CookingRecipeSO p_recipe)
         {
-            this._cacheScheme = p_recipe.Product;
+            _cacheScheme = p_recipe.Product;
             Complete();
         }
 

@@ -16,20 +16,20 @@ namespace ElleLia.VF.Abilities.Data
         {
             base.Initialize(p_playerContainer);
             _craftingManager = p_playerContainer.GetElement<ICraftingObjectManager>(true);
-            _craftingManager.OnCraftEnded += ExtractionHandler;
+            _craftingManager.OnCraftEnded += CraftEndedHandler;
         }
 
         internal override void Dispose()
         {
             base.Dispose();
-            _craftingManager.OnCraftEnded -= ExtractionHandler;
+            _craftingManager.OnCraftEnded -= CraftEndedHandler;
         }
 
         /// <summary>
         /// The blueprint is read from CurrentCrafting when the craft ends, and compared by
         /// reference against the configured blueprint.
         /// </summary>
-        private void ExtractionHandler()
+        private void CraftEndedHandler()
         {
             if (_craftingManager.CurrentCrafting.Blueprint != _blueprint)
             {

@@ -22,21 +22,21 @@ namespace ElleLia.VF.Abilities.Data
             base.Initialize(p_playerContainer);
 
             _breedingManager = p_playerContainer.Scene.GetElement<IBreedingSceneManager>();
-            _breedingManager.OnAnimalRemoved += InteractionStartedHandler;
+            _breedingManager.OnAnimalRemoved += AnimalRemovedHandler;
         }
 
         internal override void Dispose()
         {
             base.Dispose();
             
-            _breedingManager.OnAnimalRemoved -= InteractionStartedHandler;
+            _breedingManager.OnAnimalRemoved -= AnimalRemovedHandler;
         }
         
         /// <summary>
         /// Listens to scene-wide animal removal, so any slaughter in the scene counts, not only the
         /// player's.
         /// </summary>
-        private void InteractionStartedHandler(IAnimalObjectManager p_animalManager, AnimalRemoveFlag p_removeFlag)
+        private void AnimalRemovedHandler(IAnimalObjectManager p_animalManager, AnimalRemoveFlag p_removeFlag)
         {
             // The flag is checked first so other removal reasons never reach the scheme
             // comparison.

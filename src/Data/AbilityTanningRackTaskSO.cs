@@ -17,15 +17,15 @@ namespace ElleLia.VF.Abilities.Data
 
         protected override void SubscribeEvents(TanningRackStageManager p_stageManager)
         {
-            p_stageManager.OnCrafted += RecipeCompletedHandler;
+            p_stageManager.OnCrafted += CraftedHandler;
         }
 
         protected override void UnsubscribeEvents(TanningRackStageManager p_stageManager)
         {
-            p_stageManager.OnCrafted -= RecipeCompletedHandler;
+            p_stageManager.OnCrafted -= CraftedHandler;
         }
 
-        private void RecipeCompletedHandler(WorkStationItemSchemeSO p_itemScheme)
+        private void CraftedHandler(WorkStationItemSchemeSO p_itemScheme)
         {
             // Reference comparison against the configured scheme asset.
             if (p_itemScheme != _itemScheme)

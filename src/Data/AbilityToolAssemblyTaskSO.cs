@@ -26,7 +26,7 @@ namespace ElleLia.VF.Abilities.Data
             // mask can cover several station types.
             if ((_toolAssemblyType & p_stageManager.Config.AssemblyType) != 0)
             {
-                p_stageManager.OnCrafted += ExitedHandler;
+                p_stageManager.OnCrafted += CraftedHandler;
             }
         }
 
@@ -36,11 +36,11 @@ namespace ElleLia.VF.Abilities.Data
             // unsubscribed.
             if ((_toolAssemblyType & p_stageManager.Config.AssemblyType) != 0)
             {
-                p_stageManager.OnCrafted -= ExitedHandler;
+                p_stageManager.OnCrafted -= CraftedHandler;
             }
         }
 
-        private void ExitedHandler(ToolAssemblySchemeSO p_scheme)
+        private void CraftedHandler(ToolAssemblySchemeSO p_scheme)
         {
             _cacheScheme = p_scheme;
             Complete();
