@@ -82,7 +82,7 @@ namespace ElleLia.Tests
             Assert.Equal(new[] { t_scene.Scene.Project.Player.GameObject }, t_config.LevelUpEvent.PostedOn);
             EngineLoop.Advance(t_config.FadeInValue / 2);
             Assert.InRange(t_group.alpha, 0.01f, 0.99f);
-            EngineLoop.Advance(t_config.FadeInValue / 2 + t_config.VisiblityTime - 0.1f);
+            EngineLoop.Advance(t_config.FadeInValue / 2 + t_config.VisibilityTime - 0.1f);
             Assert.Equal(1f, t_group.alpha);
             EngineLoop.Advance(0.2f + t_config.FadeOutValue / 2);
             Assert.InRange(t_group.alpha, 0.01f, 0.99f);
@@ -107,7 +107,7 @@ namespace ElleLia.Tests
             }
 
             Assert.Equal(Description("Trading", t_config, 2), t_description.text);
-            Assert.True(t_frames * 0.05f >= t_config.FadeInValue + t_config.VisiblityTime + t_config.FadeOutValue);
+            Assert.True(t_frames * 0.05f >= t_config.FadeInValue + t_config.VisibilityTime + t_config.FadeOutValue);
             Assert.Equal(0f, t_popup.GetReference<CanvasGroup>("Group").alpha);
             Assert.Equal(2, t_config.LevelUpEvent.PostedOn.Count);
         }

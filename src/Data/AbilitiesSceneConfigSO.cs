@@ -28,7 +28,7 @@ namespace ElleLia.VF.Abilities.Data
         public float FadeOutValue => _fadeOutValue;
         [SerializeField]
         private float _visibilityTime;
-        public float VisiblityTime => _visibilityTime;
+        public float VisibilityTime => _visibilityTime;
         [SerializeField]
         private LocalizedString _levelUpText;
         public LocalizedString LevelUpText => _levelUpText;

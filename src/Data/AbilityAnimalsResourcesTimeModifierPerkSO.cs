@@ -23,10 +23,10 @@ namespace ElleLia.VF.Abilities.Data
         /// </summary>
         protected override void OnUnlocked(IObjectContainer p_playerContainer)
         {
-            p_playerContainer.Scene.GetElement<IBreedingSceneManager>(true).OnGetAnimalsResourcesTimeModifier += GetAnimalsResourcsTimeModifier;
+            p_playerContainer.Scene.GetElement<IBreedingSceneManager>(true).OnGetAnimalsResourcesTimeModifier += GetAnimalsResourcesTimeModifier;
         }
 
-        private float GetAnimalsResourcsTimeModifier()
+        private float GetAnimalsResourcesTimeModifier()
         {
             return _modifier;
         }

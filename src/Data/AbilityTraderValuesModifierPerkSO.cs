@@ -24,7 +24,7 @@ namespace ElleLia.VF.Abilities.Data
             // code then uses without a null check.
             var tradeManager = p_playerContainer.Scene.GetElement<ITradeSceneManager>(true);
             tradeManager.OnGetBuyValuesModifier += GetBuyValuesModifier;
-            tradeManager.OnGetSellValuesModifier += GeSellValuesModifier;
+            tradeManager.OnGetSellValuesModifier += GetSellValuesModifier;
         }
 
         private float GetBuyValuesModifier()
@@ -32,7 +32,7 @@ namespace ElleLia.VF.Abilities.Data
             return _buyModifier;
         }
 
-        private float GeSellValuesModifier()
+        private float GetSellValuesModifier()
         {
             return _sellModifier;
         }

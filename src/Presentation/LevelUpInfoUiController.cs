@@ -112,7 +112,7 @@ namespace ElleLia.VF.Abilities.Presentation
             // Waiting for the tween's completion lets the fade finish before the visible period starts.
             yield return _mainGroup.DOFade(1f, _config.FadeInValue).WaitForCompletion();
 
-            yield return new WaitForSeconds(_config.VisiblityTime);
+            yield return new WaitForSeconds(_config.VisibilityTime);
 
             // The next queued entry is started from the fade-out callback; the handle is cleared
             // only when the queue is empty, so a level-up arriving in between is queued rather
