@@ -8,10 +8,10 @@ namespace ElleLia.VF.Abilities.Logic {
     /// Gates a technology on a minimum skill level.
     /// </summary>
     public class AbilityRequirementController : TechnologyRequirementController<AbilityRequirementData> {
-        private IAbilitiesSceneManager _abilitiesPlayerManager;
+        private IAbilitiesSceneManager _abilitiesSceneManager;
 
         protected override void OnInit(Core.Architecture.Data.ISceneContainer p_sceneContainer, TechnologiesContainer p_technologiesContainer) {
-            _abilitiesPlayerManager = p_sceneContainer.GetElement<IAbilitiesSceneManager>();
+            _abilitiesSceneManager = p_sceneContainer.GetElement<IAbilitiesSceneManager>();
         }
 
         protected override void OnDispose() {
@@ -19,7 +19,7 @@ namespace ElleLia.VF.Abilities.Logic {
 
         public override bool CheckRequirement() {
             // A skill with no controller counts as level 0.
-            int currentLevel = _abilitiesPlayerManager.GetAbility(_data.AbilityScheme)?.Level ?? 0;
+            int currentLevel = _abilitiesSceneManager.GetAbility(_data.AbilityScheme)?.Level ?? 0;
             
             return currentLevel >= _data.Level;
         }
