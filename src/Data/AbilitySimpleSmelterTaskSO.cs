@@ -29,9 +29,8 @@ namespace ElleLia.VF.Abilities.Data
         private void ExitedHandler(IWorkStationStageManager p_stageManager)
         {
             var smeltingManager = p_stageManager as SimpleSmeltingStageManager;
-            var orders = smeltingManager?.Orders;
             // An exit without orders does not complete the task and keeps the previous cache.
-            if (orders == null)
+            if (smeltingManager?.Orders == null)
                 return;
 
             _cacheOrders = smeltingManager.Orders;
