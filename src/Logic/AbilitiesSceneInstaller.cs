@@ -10,7 +10,7 @@ namespace ElleLia.VF.Abilities.Logic {
         [SerializeField]
         private AbilitiesSceneConfigSO _config;
         
-    public override void InstallBindings() {
+        public override void InstallBindings() {
             // NonLazy so the manager is built at scene start, before anything queries it.
             Container.Bind<IAbilitiesSceneManager>().To<AbilitiesSceneManager>()
                .AsSingle()
